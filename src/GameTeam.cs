@@ -1,0 +1,5 @@
+public enum GameTeam
+{
+    TEAMRED = 1,
+    TEAMBLUE = 2,
+}

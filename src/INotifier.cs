@@ -1,0 +1,6 @@
+using System;
+
+public interface INotifier
+{
+    void AddEvent(ProtoDef id, Action<RecvProtoEvent> handler);
+}

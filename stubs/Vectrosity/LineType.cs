@@ -1,0 +1,8 @@
+// Stand-in for Vectrosity's LineType (a renderer, not rebuilt).
+namespace Vectrosity
+{
+    public enum LineType
+    {
+        Continuous,
+    }
+}
