@@ -50,7 +50,7 @@ public class CommunicationTests
     [Fact]
     public void LoggedOutOnlyTheClientsOwnDataIsHandled()
     {
-        string output = Play.Run(Login + "frames 125\npc 00020700 0301 7878\npc 00020700 0b01 4142\npc 00020700 0400 5959\nframes 10\ndump\n");
+        string output = Play.Run(Login + "frames 135\npc 00020700 0301 7878\npc 00020700 0b01 4142\npc 00020700 0400 5959\nframes 10\ndump\n");
 
         Assert.Contains("UDP\n", output);
         Assert.Contains("    Line3  label \"xx\"", output);

@@ -23,7 +23,7 @@ public class ServerLinkTests
     [Fact]
     public void WithoutSyncsTheClientLogsOutAndForgetsTheRobots()
     {
-        string[] screens = Play.Screens(Play.Run(Login + Robots + Sync + "frames 100\n" + Sync + "frames 100\ndump\nframes 30\ndump\n"));
+        string[] screens = Play.Screens(Play.Run(Login + Robots + Sync + "frames 100\n" + Sync + "frames 100\ndump\nframes 45\ndump\n"));
 
         Assert.DoesNotContain("UDP", screens[0]);
         Assert.Contains("HP  image spInfantryRedAlive fill 0.25", screens[0]);

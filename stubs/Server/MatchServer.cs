@@ -16,6 +16,8 @@ public class MatchServer
     public MatchServer(IPEndPoint endPoint)
     {
         m_udp = new UdpClient(endPoint);
+        // Newtonsoft's first use takes a quarter of a second on Mono: taken here, no message waits for it.
+        JsonConvert.SerializeObject(new LoginReq(), Settings);
         new Thread(Receive) { IsBackground = true }.Start();
     }
 
