@@ -61,4 +61,20 @@ public class DataTests
         Assert.Equal(new[] { 1.5f, 2, 3 }, new[] { data.data1, data.data2, data.data3 });
         Assert.Equal(7, data.mask);
     }
+
+    [Fact]
+    public void KeysOneAndTwoChooseTheGunOfATwoGunRobot()
+    {
+        ClientDataManager data = ClientDataManager.Instance;
+        data.rdata = data.robotsData[3];
+        data.rdata.robotType = 2;
+        data.LoginStatus = (int)UILoginManager.LOGINSTATUS.LOGIN_SECCUESS;
+        Input.Press(KeyCode.Alpha2);
+        PlayerLoop.RunFrame();
+        Assert.Equal(1, data.gunType);
+        Input.Press(KeyCode.Alpha1);
+        PlayerLoop.RunFrame();
+        data.LoginStatus = 0;
+        Assert.Equal(0, data.gunType);
+    }
 }
