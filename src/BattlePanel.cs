@@ -550,6 +550,8 @@ public class BattlePanel : MonoBehaviour
             m_data.robotsData[i].smallFixSpeed = syncpack.robotsBaseSyncData[index].fixSmallSpeed;
             m_data.robotsData[i].bigFixSpeed = syncpack.robotsBaseSyncData[index].fixBigSpeed;
             m_data.robotsData[i].fixPower = syncpack.robotsBaseSyncData[index].fixPower;
+            m_data.robotsData[i].fixCachePowerRecoverableThreshold = syncpack.robotsBaseSyncData[index].fixPowerBufferRecoverable;
+            m_data.robotsData[i].fixCachePowerUnrecoverableThreshold = syncpack.robotsBaseSyncData[index].fixPowerBufferUnrecoverable;
             m_data.robotsData[i].level = syncpack.robotsBaseSyncData[index].level;
             m_data.robotsData[i].levelUpExp = syncpack.robotsBaseSyncData[index].fixExpUpgradeNeed;
             m_data.robotsData[i].curRebornCD = syncpack.robotsBaseSyncData[index].curRebornCD;

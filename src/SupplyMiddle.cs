@@ -125,6 +125,7 @@ public class SupplyMiddle : MonoBehaviour {
     void NormolEffect()
     {
         SetMiddleMessage("");
+        middle_messgeLabel.gameObject.SetActive(true);
         middle_leftBulletsLabel.color = Color.white;
         middle_messgeLabel.text = "准备就绪，选择加弹数";
         middle_messgeLabel.color = m_parent.greenColor;

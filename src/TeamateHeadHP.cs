@@ -39,7 +39,7 @@ public class TeamateHeadHP : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // The sprites and the max HP are reloaded only when the type changes.
+        // The sprites are reloaded only when the type changes.
         if (robotType != m_data.robotsData[robotid].robotType)
         {
             robotType = m_data.robotsData[robotid].robotType;
@@ -87,15 +87,14 @@ public class TeamateHeadHP : MonoBehaviour {
                     imgDead.sprite = m_teamates.spInfantryDead;
                     break;
             }
-            // The max HP comes from fixHP. A later fixHP change alone is not picked up until the
-            // type or curHP changes.
-            m_maxHp = m_data.robotsData[robotid].fixHP;
         }
 
 
-        if (m_hp != m_data.robotsData[robotid].curHP)
+        // The max HP comes from fixHP; a change of it or of curHP refills the bar.
+        if (m_hp != m_data.robotsData[robotid].curHP || m_maxHp != m_data.robotsData[robotid].fixHP)
         {
             m_hp = m_data.robotsData[robotid].curHP;
+            m_maxHp = m_data.robotsData[robotid].fixHP;
             // A zero max HP would divide by zero, so an empty bar is shown instead.
             if (m_maxHp == 0)
             {

@@ -33,6 +33,9 @@ public class DataTests
         Receive(ProtoDef.RobotStatusNotifiy, new RobotStatusNotify { robotUserId = 4, wifiWeak = 1 });
         Receive(ProtoDef.RuneSyncAck, new AttackRuneStatusSyncData { attackRuneStatus = new[] { new AttackRuneStatus(), new AttackRuneStatus { status = 3 } } });
         Receive(ProtoDef.UpdateSupplyDataSync, new SupplySync { supplyId = 3, robotId = 12, usableBullets = 100 });
+        ServerBaseSync bases = new ServerBaseSync { robotsBaseSyncData = new RobotBaseSyncData[16] };
+        bases.robotsBaseSyncData[8] = new RobotBaseSyncData { fixPowerBufferRecoverable = 60, fixPowerBufferUnrecoverable = 10 };
+        Receive(ProtoDef.ServerBaseSyncAck, bases);
 
         Assert.Equal(5, data.GameProgressStatus);
         Assert.Equal(1, data.isPaused);
@@ -44,6 +47,7 @@ public class DataTests
         Assert.Equal(1, data.robotsData[4].robotStatus.wifiWeak);
         Assert.Equal(3, data.attackRuneStatus[1].status);
         Assert.Equal(12, data.supplyStatus[3].robotId);
+        Assert.Equal(new[] { 60f, 10 }, new[] { data.robotsData[11].fixCachePowerRecoverableThreshold, data.robotsData[11].fixCachePowerUnrecoverableThreshold });
 
         Receive(ProtoDef.MapOffsetAck, new MapAngleOffset { yawOffset = 45 });
         Assert.Equal(45f, data.MapYawOffset);

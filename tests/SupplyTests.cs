@@ -34,12 +34,14 @@ public class SupplyTests
     [Fact]
     public void TeamBlueGetsStationsThreeAndFour()
     {
-        string output = Play.Run("login 11\nframes 5\n" + Station(3, 12, 100) + Station(4, 11, 100, 100) + "key O\nframes 3\ndump\n");
+        string output = Play.Run("login 11\nframes 5\n" + Station(3, 12, 100) + Station(4, 11, 100, 100) + "key O\nframes 3\ndump\n"
+            + Station(3, 11, 100) + Station(4, 11, 100) + "frames 3\ndump\n");
 
         Assert.Contains("    Left\n      Robot  sprite supply_robot_dark\n      Occupy  sprite\n      Lamp  sprite supply_lamp_red\n", output);
         Assert.Contains("    Right\n      Robot  sprite supply_robot_light\n      Lamp  sprite supply_lamp_yellow\n", output);
         Assert.Contains("      Add100  sprite supply_button_addbulleting  button Disabled\n", output);
         Assert.Contains("State  label \"加弹中\"", output);
+        Assert.Contains("Message  label \"准备就绪，选择加弹数\" RGBA(0.000, 1.000, 0.000, 1.000)", output);
     }
 
     [Fact]
