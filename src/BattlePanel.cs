@@ -418,7 +418,7 @@ public class BattlePanel : MonoBehaviour
         {
             str = str.Substring(0, index);
         }
-        msgWidget.AddMessage(str, 0);
+        msgWidget.AddMessage(str, (int)MessageType.NORMAL);
     }
 
     void OnServerSync(RecvProtoEvent ev)
@@ -634,7 +634,7 @@ public class BattlePanel : MonoBehaviour
             }
             else
             {
-                msgWidget.AddMessage("敌方1级警告", 2);
+                msgWidget.AddMessage("敌方1级警告", (int)MessageType.BLUE);
             }
         }
         else if (ack.type == 2)
@@ -645,7 +645,7 @@ public class BattlePanel : MonoBehaviour
             }
             else
             {
-                msgWidget.AddMessage("敌方2级警告", 2);
+                msgWidget.AddMessage("敌方2级警告", (int)MessageType.BLUE);
             }
         }
         else if (ack.type == 3)
@@ -663,7 +663,7 @@ public class BattlePanel : MonoBehaviour
             }
             else
             {
-                msgWidget.AddMessage("敌方3级警告", 2);
+                msgWidget.AddMessage("敌方3级警告", (int)MessageType.BLUE);
             }
         }
     }
@@ -681,7 +681,7 @@ public class BattlePanel : MonoBehaviour
     {
         var notify = (RuneNotify)ev.proto;
         string message = string.Empty;
-        int msgType = 0;
+        int msgType = (int)MessageType.NORMAL;
         string teamStr = string.Empty;
         if (m_data.ClientTeamID == (int)GameTeam.TEAMRED && notify.runeId == 23)
         {
@@ -697,11 +697,11 @@ public class BattlePanel : MonoBehaviour
             message = LanguageManager.GetString(teamStr + "能量机关可激活"); 
             if (teamStr == "敌方")
             {
-                msgType = 0;
+                msgType = (int)MessageType.NORMAL;
             }
             else
             {
-                msgType = 2;
+                msgType = (int)MessageType.BLUE;
             }
         }
         if (notify.state == 3)
@@ -709,11 +709,11 @@ public class BattlePanel : MonoBehaviour
             message = LanguageManager.GetString(teamStr + "能量机关已激活");
             if (teamStr == "敌方")
             {
-                msgType = 0;
+                msgType = (int)MessageType.NORMAL;
             }
             else
             {
-                msgType = 2;
+                msgType = (int)MessageType.BLUE;
             }
         }
         MessageWidget.ShowMessage(message, msgType,false);
@@ -732,11 +732,11 @@ public class BattlePanel : MonoBehaviour
         int baseTeamID = 0;
         if (notify.baseid == 8)
         {
-            baseTeamID = 1;
+            baseTeamID = (int)GameTeam.TEAMRED;
         }
         else if (notify.baseid == 18)
         {
-            baseTeamID = 2;
+            baseTeamID = (int)GameTeam.TEAMBLUE;
         }
         if (m_data.ClientTeamID != baseTeamID)
         {

@@ -23,24 +23,24 @@ public class GameTimeWidget : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Team 0 is ignored. 1 shows red and 2 shows blue; any other id keeps the current image.
+        // Team 0 is ignored. TEAMRED shows red and TEAMBLUE blue; any other id keeps the current image.
         if (m_data.ClientTeamID != 0 && m_teamID != m_data.ClientTeamID)
         {
             m_teamID = m_data.ClientTeamID;
-            if (m_teamID == 1)
+            if (m_teamID == (int)GameTeam.TEAMRED)
             {
                 SetTeamColor("red");
             }
-            else if(m_teamID == 2)
+            else if(m_teamID == (int)GameTeam.TEAMBLUE)
             {
                 SetTeamColor("blue");
             }
             
         }
 
-        // The countdown shows only while GameProgressStatus is 5. In any other status the label
+        // The countdown shows only while GameProgressStatus is BATTLING. In any other status the label
         // resets to 0:00 once and then stops updating.
-        if (m_data.GameProgressStatus == 5)
+        if (m_data.GameProgressStatus == (int)SystemStatus.BATTLING)
         {
             if (m_seconds != m_data.GameCountDownTime)
             {

@@ -59,13 +59,13 @@ public class SupplyWidget : MonoBehaviour {
             Cursor.lockState = CursorLockMode.None;
         }
 
-        // Runs only on a status change. Any status other than 1 marks both stations offline. Going
-        // back to 1 picks the station indexes and clears only the offline code to 0, keeping other
-        // states.
+        // Runs only on a status change. Any status other than LOGIN_SECCUESS marks both stations
+        // offline. Going back to it picks the station indexes and clears only the offline code to
+        // 0, keeping other states.
         if (loginState != m_data.LoginStatus)
         {
             loginState = m_data.LoginStatus;
-            if (loginState != 1)
+            if (loginState != (int)UILoginManager.LOGINSTATUS.LOGIN_SECCUESS)
             {
                 leftData.effect = 1; //未连接服务器
                 rightData.effect = 1;
@@ -85,7 +85,7 @@ public class SupplyWidget : MonoBehaviour {
         }
 
         // While offline, Supply and allBullets keep their last values.
-        if (loginState != 1)
+        if (loginState != (int)UILoginManager.LOGINSTATUS.LOGIN_SECCUESS)
         {
             return;
         }
@@ -143,9 +143,9 @@ public class SupplyWidget : MonoBehaviour {
 
     void ClientOnline()
     {
-        // Team 1 uses stations 1 and 2, and any other team uses 3 and 4. supplyStatus must
+        // Red uses stations 1 and 2, and any other team uses 3 and 4. supplyStatus must
         // therefore hold at least five entries.
-        if (m_data.ClientTeamID == 1)
+        if (m_data.ClientTeamID == (int)GameTeam.TEAMRED)
         {
             leftIndex = 1;
             rightIndex = 2;
