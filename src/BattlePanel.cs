@@ -288,10 +288,8 @@ public class BattlePanel : MonoBehaviour
 
     private void CreateMainUI()
     {
-        GameObject go1 = null;
-        GameObject go2 = null;
-        go1 = m_uiFactory.CreateOverHeatMask(heatLayer);
-        go2 = m_uiFactory.CreatHitHint(bloodLayer);
+        GameObject go1 = m_uiFactory.CreateOverHeatMask(heatLayer);
+        GameObject go2 = m_uiFactory.CreatHitHint(bloodLayer);
         m_uiFactory.CreateTopWidget();
         m_uiFactory.CreateBaseHP();
         m_uiFactory.CreatMap();
@@ -352,7 +350,7 @@ public class BattlePanel : MonoBehaviour
     void OnJudgeMsg(RecvProtoEvent ev)
     {
         JudgeMessage recv = (JudgeMessage)ev.proto;
-        string str = System.Text.Encoding.UTF8.GetString(recv.message);
+        string str = Encoding.UTF8.GetString(recv.message);
         int index = str.IndexOf('\0');
         if (index > 0)
         {
@@ -389,12 +387,12 @@ public class BattlePanel : MonoBehaviour
         for (int i = 0; i < 2; i++)
         {
             m_data.teamInfos[i].team_id = recv.teamsInfo[i].team_id;
-            m_data.teamInfos[i].team_name = System.Text.Encoding.UTF8.GetString(recv.teamsInfo[i].team_name);
-            m_data.teamInfos[i].team_draw = System.Text.Encoding.UTF8.GetString(recv.teamsInfo[i].team_draw);
-            m_data.teamInfos[i].emblem = System.Text.Encoding.UTF8.GetString(recv.teamsInfo[i].emblem);
-            m_data.teamInfos[i].college_name = System.Text.Encoding.UTF8.GetString(recv.teamsInfo[i].college_name);
+            m_data.teamInfos[i].team_name = Encoding.UTF8.GetString(recv.teamsInfo[i].team_name);
+            m_data.teamInfos[i].team_draw = Encoding.UTF8.GetString(recv.teamsInfo[i].team_draw);
+            m_data.teamInfos[i].emblem = Encoding.UTF8.GetString(recv.teamsInfo[i].emblem);
+            m_data.teamInfos[i].college_name = Encoding.UTF8.GetString(recv.teamsInfo[i].college_name);
             m_data.teamInfos[i].college_name = m_data.teamInfos[i].college_name.TrimEnd('\0');
-            m_data.teamInfos[i].college_logo = System.Text.Encoding.UTF8.GetString(recv.teamsInfo[i].college_logo);
+            m_data.teamInfos[i].college_logo = Encoding.UTF8.GetString(recv.teamsInfo[i].college_logo);
             m_data.teamInfos[i].score = recv.teamsInfo[i].score;
         }
         m_data.ScoreRed = m_data.teamInfos[0].score;
@@ -427,12 +425,12 @@ public class BattlePanel : MonoBehaviour
         m_heartTime = 0;
         if (m_data.GameProgressStatus == (int)SystemStatus.BATTLING)
         {
-            m_data.GameCountDownTime = (int)(Math.Ceiling(syncpack.leftTime));
+            m_data.GameCountDownTime = (int)Math.Ceiling(syncpack.leftTime);
             m_data.GameLeftTime = syncpack.leftTime;
         }
         else
         {
-            m_data.PrepareCountDownTime = (int)(Math.Ceiling(syncpack.leftTime));
+            m_data.PrepareCountDownTime = (int)Math.Ceiling(syncpack.leftTime);
             m_data.GameLeftTime = 420d;
         }
         
@@ -572,7 +570,7 @@ public class BattlePanel : MonoBehaviour
     void OnFirstSync(RecvProtoEvent ev)
     {
         FirstSync syncpack = (FirstSync)ev.proto;
-        battleState.SetState((int)syncpack.battleFirstData.progress);
+        battleState.SetState(syncpack.battleFirstData.progress);
         m_data.isPaused = syncpack.battleFirstData.isPaused;
         for (int i = 0; i < 16; i++)
         {
@@ -782,8 +780,8 @@ public class BattlePanel : MonoBehaviour
         var comm = (Communication)ProtoManager.BytesToStruct(proto.data, 0, typeof(Communication));
         if (CommunicationUtility.GetReceiverType(comm.receiverid) == 3)
         {
-            byte[] _bytes = CommunicationCompiler.Encoder_A5(recv.proto);
-            SendStudentPcProtoEvent ev = new SendStudentPcProtoEvent(_bytes);
+            byte[] bytes = CommunicationCompiler.Encoder_A5(recv.proto);
+            SendStudentPcProtoEvent ev = new SendStudentPcProtoEvent(bytes);
             ThreadPool.StudentPCLoop.PostEvent(ev);
         }
         if (CommunicationUtility.GetReceiverType(comm.receiverid) == 2)
@@ -835,7 +833,7 @@ public class BattlePanel : MonoBehaviour
     {
         if (comm.dataid == 0xD200)
         {
-            int headSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Communication));
+            int headSize = Marshal.SizeOf(typeof(Communication));
 
             ClientCustomData ccData = (ClientCustomData)ProtoManager.BytesToStruct(proto.data, headSize, typeof(ClientCustomData));
             m_data.data1 = ccData.data1;
@@ -845,14 +843,14 @@ public class BattlePanel : MonoBehaviour
         }
         else if (comm.dataid == 0x0100)
         {
-            int headSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Communication));
+            int headSize = Marshal.SizeOf(typeof(Communication));
 
             CustomUIData UI_data = (CustomUIData)ProtoManager.BytesToStruct(proto.data, headSize, typeof(CustomUIData));
             DrawCustomUI(UI_data);
         }
         else
         {
-            int headSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Communication));
+            int headSize = Marshal.SizeOf(typeof(Communication));
             string text = Encoding.UTF8.GetString(proto.data, headSize, proto.data.Length - headSize);
             int index = text.IndexOf('\0');
             if (index != -1)
@@ -895,10 +893,10 @@ public class BattlePanel : MonoBehaviour
     }
     private void DrawCustomUI(CustomUIData UI_data)
     {
-        int layer = Convert.ToInt32(UI_data.layer);
+        int layer = UI_data.layer;
         if (layer < 0 || layer >= MAX_CustomUI_Layer) return;
         string graphic_name = Encoding.ASCII.GetString(UI_data.graphic_name);
-        int operate_type = Convert.ToInt32(UI_data.operate_type);
+        int operate_type = UI_data.operate_type;
         switch (operate_type)
         {
             case 0:
@@ -942,7 +940,7 @@ public class BattlePanel : MonoBehaviour
             }
         }
             
-        // Load the data of inler UI_data
+        // Draw the UI_data of every layer
         for (int layer_i = 0; layer_i < MAX_CustomUI_Layer; layer_i++)
         {
             if (Custom_UI[layer_i].Count == 0) continue;
@@ -950,9 +948,9 @@ public class BattlePanel : MonoBehaviour
             foreach (string graph_name in Custom_UI[layer_i].Keys)
             {
                 CustomUIData med_UI_Data = Custom_UI[layer_i][graph_name];
-                int width = Convert.ToInt32(med_UI_Data.width);
-                int graphic_type = Convert.ToInt32(med_UI_Data.graphic_type);
-                int color = Convert.ToInt32(med_UI_Data.color);
+                int width = med_UI_Data.width;
+                int graphic_type = med_UI_Data.graphic_type;
+                int color = med_UI_Data.color;
                 if (width == 0) continue;   // 线宽为0时不显示
                 if (color < 0 || color >= UI_Color.Count) continue;
                 switch (graphic_type)
@@ -960,8 +958,7 @@ public class BattlePanel : MonoBehaviour
                     case 0:
                         break;
                     case 1: //直线
-                        String line_name = graph_name;
-                        var line = new VectorLine(line_name, new List<Vector2>()
+                        var line = new VectorLine(graph_name, new List<Vector2>()
                             {
                             new Vector2(med_UI_Data.start_x, med_UI_Data.start_y),
                             new Vector2(med_UI_Data.end_x, med_UI_Data.end_y)
@@ -995,7 +992,7 @@ public class BattlePanel : MonoBehaviour
                         break;
                     case 6: //浮动字符
                         var line5 = new VectorLine(graph_name, new List<Vector2>(3), width, LineType.Continuous, Joins.Weld);
-                        int text_length = (int)Math.Max(0L, Math.Min((long)med_UI_Data.text_length, (long)med_UI_Data.text.Length));
+                        int text_length = Math.Min(med_UI_Data.text_length, med_UI_Data.text.Length);
                         byte[] bytes_text = new byte[text_length];
                         Array.Copy(med_UI_Data.text, bytes_text, text_length);
                         String text = Encoding.ASCII.GetString(bytes_text);

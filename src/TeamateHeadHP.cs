@@ -103,7 +103,7 @@ public class TeamateHeadHP : MonoBehaviour {
             else
             {
                 // Example: 500 of 2000 gives a fill of 0.25.
-                hpslider.fillAmount = ((float)m_hp / (float)m_maxHp);
+                hpslider.fillAmount = (float)m_hp / m_maxHp;
             }
             // Zero HP greys the id. A living robot with an id outside 1–8 and 11–18 keeps its
             // previous colour.
