@@ -288,13 +288,13 @@ public class BattlePanel : MonoBehaviour
 
     private void CreateMainUI()
     {
-        GameObject go1 = m_uiFactory.CreateOverHeatMask(heatLayer);
-        GameObject go2 = m_uiFactory.CreatHitHint(bloodLayer);
+        GameObject overHeatMaskObject = m_uiFactory.CreateOverHeatMask(heatLayer);
+        GameObject hitHintObject = m_uiFactory.CreatHitHint(bloodLayer);
         m_uiFactory.CreateTopWidget();
         m_uiFactory.CreateBaseHP();
         m_uiFactory.CreatMap();
-        GameObject go3 = m_uiFactory.CreatMessageWidget();
-        GameObject go4 = m_uiFactory.CreatBuffWidget();
+        GameObject messageObject = m_uiFactory.CreatMessageWidget();
+        GameObject buffObject = m_uiFactory.CreatBuffWidget();
         m_uiFactory.CreatOverLimitWidget();
         m_uiFactory.CreatHpWidget();
         m_airPlaneWidget = m_uiFactory.CreatAirplaneWidget();
@@ -302,10 +302,10 @@ public class BattlePanel : MonoBehaviour
         m_uiFactory.CreatShootWidget();
         m_uiFactory.CreateIdentifierWidget();
         m_uiFactory.CreateStatusLight();
-        buffWidget = go4.GetComponent<BuffWidget>();
-        hitHintWidget = go2.GetComponent<HitHintWidget>();
-        msgWidget = go3.GetComponent<MessageWidget>();
-        overHeatMaskWidget = go1.GetComponent<OverHeatMask>();
+        buffWidget = buffObject.GetComponent<BuffWidget>();
+        hitHintWidget = hitHintObject.GetComponent<HitHintWidget>();
+        msgWidget = messageObject.GetComponent<MessageWidget>();
+        overHeatMaskWidget = overHeatMaskObject.GetComponent<OverHeatMask>();
     }
 
     private void OnResultDataInfo(RecvProtoEvent ev)
@@ -967,38 +967,38 @@ public class BattlePanel : MonoBehaviour
                         line.Draw();
                         break;
                     case 2: //矩形
-                        var line1 = new VectorLine(graph_name, new List<Vector2>(8), width, LineType.Continuous, Joins.Weld);
-                        line1.MakeRect(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), new Vector2(med_UI_Data.end_x, med_UI_Data.end_y));
-                        line1.SetColor(UI_Color[color]);
-                        line1.Draw();
+                        var rect = new VectorLine(graph_name, new List<Vector2>(8), width, LineType.Continuous, Joins.Weld);
+                        rect.MakeRect(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), new Vector2(med_UI_Data.end_x, med_UI_Data.end_y));
+                        rect.SetColor(UI_Color[color]);
+                        rect.Draw();
                         break;
                     case 3: //整圆
-                        var line2 = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous);
-                        line2.MakeCircle(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.radius);
-                        line2.SetColor(UI_Color[color]);
-                        line2.Draw();
+                        var circle = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous);
+                        circle.MakeCircle(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.radius);
+                        circle.SetColor(UI_Color[color]);
+                        circle.Draw();
                         break;
                     case 4: //椭圆
-                        var line3 = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous, Joins.Weld);
-                        line3.MakeEllipse(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.end_x, med_UI_Data.end_y);
-                        line3.SetColor(UI_Color[color]);
-                        line3.Draw();
+                        var ellipse = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous, Joins.Weld);
+                        ellipse.MakeEllipse(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.end_x, med_UI_Data.end_y);
+                        ellipse.SetColor(UI_Color[color]);
+                        ellipse.Draw();
                         break;
                     case 5: //圆弧
-                        var line4 = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous, Joins.Weld);
-                        line4.MakeArc(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.end_x, med_UI_Data.end_y, med_UI_Data.start_angle, med_UI_Data.end_angle);
-                        line4.SetColor(UI_Color[color]);
-                        line4.Draw();
+                        var arc = new VectorLine(graph_name, new List<Vector2>(100), width, LineType.Continuous, Joins.Weld);
+                        arc.MakeArc(new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.end_x, med_UI_Data.end_y, med_UI_Data.start_angle, med_UI_Data.end_angle);
+                        arc.SetColor(UI_Color[color]);
+                        arc.Draw();
                         break;
                     case 6: //浮动字符
-                        var line5 = new VectorLine(graph_name, new List<Vector2>(3), width, LineType.Continuous, Joins.Weld);
+                        var textLine = new VectorLine(graph_name, new List<Vector2>(3), width, LineType.Continuous, Joins.Weld);
                         int text_length = Math.Min(med_UI_Data.text_length, med_UI_Data.text.Length);
                         byte[] bytes_text = new byte[text_length];
                         Array.Copy(med_UI_Data.text, bytes_text, text_length);
                         String text = Encoding.ASCII.GetString(bytes_text);
-                        line5.MakeText(text, new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.radius);
-                        line5.SetColor(UI_Color[color]);
-                        line5.Draw();
+                        textLine.MakeText(text, new Vector2(med_UI_Data.start_x, med_UI_Data.start_y), med_UI_Data.radius);
+                        textLine.SetColor(UI_Color[color]);
+                        textLine.Draw();
                         break;
                     default:
                         break;
