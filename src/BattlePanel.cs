@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using UnityEngine;
 using Vectrosity;
+using ZhandouServer;
 
 public class BattlePanel : MonoBehaviour
 {
@@ -265,7 +266,7 @@ public class BattlePanel : MonoBehaviour
             lastInterval = timeNow;
             textfps.text = string.Empty + fps;
         }
-        if (m_data.LoginStatus == (int)UILoginManager.LOGINSTATUS.LOGIN_SECCUESS && m_data.rdata.robotType == 2)
+        if (m_data.LoginStatus == (int)UILoginManager.LOGINSTATUS.LOGIN_SECCUESS && m_data.rdata.robotType == (byte)RobotType.RobotTypeAttacker)
         {
             if (Input.GetKeyDown(KeyCode.Alpha1))
             {
