@@ -79,7 +79,6 @@ public class TeamateHeadHP : MonoBehaviour {
                     imgDead.sprite = m_teamates.spSapperDead;
                     break;
                 default:
-                    m_maxHp = 2000;
                     if(robotid <= 8)
                         hpslider.sprite = m_teamates.spInfantryRedAlive;
                     else

@@ -11,7 +11,8 @@ public class ServerLinkTests
     public void LoginThenSyncsShowTimeAndHP()
     {
         string output = Play.Run(Login + "server CurGameProgressAck {\"curProgress\":5}\n" + Robots + Sync + "frames 5\nkey O\nframes 1\ndump\n"
-            + "server ServerBaseSyncAck {\"robotsBaseSyncData\":[{\"type\":1,\"fixHp\":1000}]}\nframes 2\ndump\n");
+            + "server ServerBaseSyncAck {\"robotsBaseSyncData\":[{\"type\":1,\"fixHp\":1000}]}\nframes 2\ndump\n"
+            + "server ServerBaseSyncAck {\"robotsBaseSyncData\":[{\"type\":9,\"fixHp\":2000}]}\nframes 2\ndump\n");
 
         Assert.Contains("server got LoginReq {\"userId\":3}\n", output);
         Assert.Contains("TeamID:1 RobotID:3", output);
@@ -20,6 +21,7 @@ public class ServerLinkTests
         Assert.Contains("    Robot1\n      HP  image spInfantryRedAlive fill 0.25\n      Dead  image spInfantryDead fill 1\n      ID  text RGBA(0.992, 0.286, 0.247, 1.000)", output);
         Assert.Contains("    Robot11\n      HP  image spSapperBlueAlive fill 0.5\n", output);
         Assert.Contains("    Robot1\n      HP  image spInfantryRedAlive fill 0.5\n", output);
+        Assert.Contains("    Robot1\n      HP  image spInfantryRedAlive fill 0.25\n", Play.Screens(output)[2]);
     }
 
     [Fact]
