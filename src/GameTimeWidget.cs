@@ -23,7 +23,8 @@ public class GameTimeWidget : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Team 0 is ignored. TEAMRED shows red and TEAMBLUE blue; any other id keeps the current image.
+        // Team 0 is ignored. TEAMRED shows red and TEAMBLUE blue; any other id keeps the current
+        // image.
         if (m_data.ClientTeamID != 0 && m_teamID != m_data.ClientTeamID)
         {
             m_teamID = m_data.ClientTeamID;
@@ -38,8 +39,8 @@ public class GameTimeWidget : MonoBehaviour
             
         }
 
-        // The countdown shows only while GameProgressStatus is BATTLING. In any other status the label
-        // resets to 0:00 once and then stops updating.
+        // The countdown shows only while GameProgressStatus is BATTLING. In any other status the
+        // label resets to 0:00 once and then stops updating.
         if (m_data.GameProgressStatus == (int)SystemStatus.BATTLING)
         {
             if (m_seconds != m_data.GameCountDownTime)
